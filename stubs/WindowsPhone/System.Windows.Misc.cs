@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Controls;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 
@@ -137,6 +138,7 @@ namespace System.Windows.Navigation
         private void Show(PhoneApplicationPage page, Uri uri)
         {
             m_currentUri = uri;
+            Control.m_focused = null;
             page.m_navigationService = this;
             page.OnNavigatedTo(new NavigationEventArgs(page, uri));
             m_frame.Content = page;
