@@ -1,5 +1,8 @@
+using System.IO;
+using System.IO.IsolatedStorage;
 using System.Windows;
 using Microsoft.Phone.Controls;
+using Microsoft.Phone.Shell;
 
 namespace FrenchKiss
 {
@@ -13,6 +16,29 @@ namespace FrenchKiss
         {
             InitializeComponent();
             RootVisual = new PhoneApplicationFrame();
+        }
+
+        private void Application_Closing(object sender, ClosingEventArgs e)
+        {
+            SaveData();
+        }
+
+        private void Application_Deactivated(object sender, DeactivatedEventArgs e)
+        {
+            SaveData();
+        }
+
+        /// <summary>
+        /// Writes the names and the result flag to the file that MainPage reads back.
+        /// </summary>
+        private void SaveData()
+        {
+            IsolatedStorageFile userStore = IsolatedStorageFile.GetUserStoreForApplication();
+            IsolatedStorageFileStream fileStream = userStore.OpenFile("myDataFile.txt", FileMode.Create);
+            StreamWriter writer = new StreamWriter(fileStream);
+            writer.Write(DataManager.GetSerializedData());
+            writer.Close();
+            fileStream.Close();
         }
     }
 }

@@ -46,5 +46,21 @@ namespace FrenchKiss.Tests
             Assert.Equal(-1, Score("123", "!?"));
             Assert.Equal(-1, Score("", ""));
         }
+
+        [Fact]
+        public void SetDataRestoresWhatItCanAndIgnoresTheRest()
+        {
+            DataManager.SetData("Anna\tPaul\tTrue");
+            Assert.Equal("Anna\tPaul\tTrue", DataManager.GetSerializedData());
+
+            // Two fields restore the names and leave the flag as it was.
+            DataManager.SetData("Eve\tAdam");
+            Assert.Equal("Eve", DataManager.FirstName1);
+            Assert.Equal("Adam", DataManager.FirstName2);
+            Assert.True(DataManager.IsResultDisplayed);
+
+            DataManager.SetData(null);
+            Assert.Equal("Eve\tAdam\tTrue", DataManager.GetSerializedData());
+        }
     }
 }

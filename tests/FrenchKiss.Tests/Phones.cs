@@ -5,6 +5,7 @@ namespace FrenchKiss.Tests
 {
     /// <summary>
     /// Starts the stand-in phone on the app as a fresh install: nothing saved, no names held.
+    /// Each phone holds a new App, as a new run of the app does.
     /// </summary>
     internal static class Phones
     {
@@ -15,6 +16,15 @@ namespace FrenchKiss.Tests
             {
                 store.DeleteFile("myDataFile.txt");
             }
+            return Restart();
+        }
+
+        /// <summary>
+        /// Starts the phone again on what the app saved, with the app's memory empty, as in a new
+        /// process.
+        /// </summary>
+        internal static StandInPhone Restart()
+        {
             DataManager.SetData("\t\tFalse");
             return new StandInPhone();
         }
