@@ -174,6 +174,7 @@ namespace FrenchKiss
         #region updateTop
         private void refreshMemoryUsage()
         {
+            memoryUsage.Text = (Environment.WorkingSet / 1024) + " KB";
         }
         #endregion
 

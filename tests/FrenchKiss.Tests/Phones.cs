@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.IO.IsolatedStorage;
 using Phone;
 
@@ -27,6 +29,25 @@ namespace FrenchKiss.Tests
         {
             DataManager.SetData("\t\tFalse");
             return new StandInPhone();
+        }
+
+        /// <summary>
+        /// What the phone prints while the action runs, such as what it opens.
+        /// </summary>
+        internal static string Printed(Action action)
+        {
+            TextWriter before = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(before);
+            }
+            return output.ToString();
         }
     }
 }
