@@ -130,8 +130,15 @@ namespace FrenchKiss
                 m_adIndex++;
             }
             
-            // Builds a new timer for each tick: 60 seconds while there are fewer than 4 banners,
-            // 20 seconds after that.
+            startAutoRotationTimer();
+        }
+
+        /// <summary>
+        /// Builds a new timer for each tick: 60 seconds while there are fewer than 4 banners,
+        /// 20 seconds after that.
+        /// </summary>
+        static void startAutoRotationTimer()
+        {
             m_autoRotationTimer = new Storyboard();
             m_autoRotationTimer.Duration = TimeSpan.FromSeconds(m_ads.Count<4?60f:20f);
             m_autoRotationTimer.Completed += new EventHandler(m_autoRotationTimer_Completed);
@@ -151,8 +158,12 @@ namespace FrenchKiss
             GestureListener defaultAdListener = GestureService.GetGestureListener(defaultAd);
             defaultAdListener.Tap += DefaultAdTap;
 
-            // Every instance joins the shared rotation list.
+            // Every instance joins the shared rotation list, and the first one starts its timer.
             m_ads.Add(this);
+            if (m_autoRotationTimer == null)
+            {
+                startAutoRotationTimer();
+            }
         }
 
         void m_timer_Completed(object sender, EventArgs e)

@@ -10,7 +10,9 @@ namespace FrenchKiss
     public class Util
     {
         public static void debugOut(string txt)
-        { }
+        {
+            System.Diagnostics.Debug.WriteLine(txt);
+        }
 
         public static void goToURL(string url)
         {

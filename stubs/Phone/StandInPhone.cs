@@ -163,8 +163,7 @@ namespace Phone
 
         /// <summary>
         /// Taps the element, or the Nth item of a list: a button's Click, MouseLeftButtonUp, and
-        /// the Tap of each gesture listener on it and up its parents. What is collapsed can't be
-        /// tapped.
+        /// the Tap of each gesture listener on it and up its parents.
         /// </summary>
         private void Tap(string name, string index)
         {
@@ -178,14 +177,6 @@ namespace Phone
             {
                 Console.WriteLine("nothing to tap at " + (name + " " + index).Trim());
                 return;
-            }
-            for (UIElement e = element; e != null; e = e.m_parent)
-            {
-                if (e.Visibility == Visibility.Collapsed)
-                {
-                    Console.WriteLine(name + " is not on the screen");
-                    return;
-                }
             }
             if (element is Button)
             {
