@@ -172,11 +172,6 @@ namespace System.Windows
             set { SetValue(HeightProperty, value); }
         }
 
-        public DependencyObject Parent
-        {
-            get { return m_parent; }
-        }
-
         /// <summary>
         /// Looks the name up in the name scope of the nearest view that holds this element.
         /// </summary>
@@ -227,16 +222,6 @@ namespace System.Windows
         public static GridLength Auto
         {
             get { return new GridLength(1, GridUnitType.Auto); }
-        }
-
-        public double Value
-        {
-            get { return m_value; }
-        }
-
-        public GridUnitType GridUnitType
-        {
-            get { return m_unitType; }
         }
 
         public override string ToString()

@@ -20,7 +20,7 @@ namespace System.Windows
         private const string ClrNamespace = "clr-namespace:";
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
         private static readonly string[] m_presentationNamespaces = { "System.Windows", "System.Windows.Controls", "System.Windows.Media", "System.Windows.Shapes" };
-        private static readonly string[] m_layoutAttributes = { "HorizontalAlignment", "VerticalAlignment", "Stretch" };
+        private static readonly string[] m_layoutAttributes = { "HorizontalAlignment", "Stretch" };
 
         /// <summary>
         /// Loads "/Assembly;component/View.xaml" onto component; the names it gives go into the
