@@ -27,7 +27,7 @@ namespace FrenchKiss
         /// <summary>
         /// The default of true shows the top bar until it is set otherwise.
         /// </summary>
-        public DependencyProperty showTopBarProperty =
+        public static readonly DependencyProperty showTopBarProperty =
             DependencyProperty.Register(
             "mode",
             typeof(Boolean),
@@ -56,9 +56,9 @@ namespace FrenchKiss
             }
         }
 
-        public DependencyProperty collapseTopBarProperty =
+        public static readonly DependencyProperty collapseTopBarProperty =
             DependencyProperty.Register(
-            "mode",
+            "collapseTopBar",
             typeof(Boolean),
             typeof(AboutContent),
             new PropertyMetadata(false, OnCollapseTopBarChanged));
@@ -81,7 +81,7 @@ namespace FrenchKiss
             }
         }
 
-        public DependencyProperty isApplicationBarPresentProperty =
+        public static readonly DependencyProperty isApplicationBarPresentProperty =
             DependencyProperty.Register(
             "showControls",
             typeof(Boolean),

@@ -18,7 +18,7 @@ namespace FrenchKiss
         /// <summary>
         /// Default false: the buttons row stays collapsed until a page turns it on.
         /// </summary>
-        public DependencyProperty showControlsProperty = DependencyProperty.Register("showControls", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnShowControlsChanged));
+        public static readonly DependencyProperty showControlsProperty = DependencyProperty.Register("showControls", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnShowControlsChanged));
         public bool showControls
         {
             get { return (bool)GetValue(showControlsProperty); }
@@ -29,14 +29,14 @@ namespace FrenchKiss
         /// Default true. Changing it reloads the ad at once, and the flag is passed on to each
         /// AdControl that gets created.
         /// </summary>
-        public DependencyProperty automaticRotationProperty = DependencyProperty.Register("automaticRotation", typeof(bool), typeof(AdContent), new PropertyMetadata(true, OnAutomaticRotationChanged));
+        public static readonly DependencyProperty automaticRotationProperty = DependencyProperty.Register("automaticRotation", typeof(bool), typeof(AdContent), new PropertyMetadata(true, OnAutomaticRotationChanged));
         public bool automaticRotation
         {
             get { return (bool)GetValue(automaticRotationProperty); }
             set { SetValue(automaticRotationProperty, value); }
         }
 
-        public DependencyProperty autoCloseProperty = DependencyProperty.Register("autoClose", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnAutoClosePropertyChanged));
+        public static readonly DependencyProperty autoCloseProperty = DependencyProperty.Register("autoClose", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnAutoClosePropertyChanged));
         public bool autoClose
         {
             get { return (bool)GetValue(autoCloseProperty); }
@@ -47,14 +47,14 @@ namespace FrenchKiss
         /// Seconds before the banner hides itself when autoClose is set. Changing it restarts the
         /// countdown, like changing autoClose.
         /// </summary>
-        public DependencyProperty autoCloseTimeProperty = DependencyProperty.Register("autoCloseTime", typeof(double), typeof(AdContent), new PropertyMetadata((double)30.0f, OnAutoClosePropertyChanged));
+        public static readonly DependencyProperty autoCloseTimeProperty = DependencyProperty.Register("autoCloseTime", typeof(double), typeof(AdContent), new PropertyMetadata((double)30.0f, OnAutoClosePropertyChanged));
         public double autoCloseTime
         {
             get { return (double)GetValue(autoCloseTimeProperty); }
             set { SetValue(autoCloseTimeProperty, value); }
         }
 
-        public DependencyProperty forceAdProperty = DependencyProperty.Register("forceAd", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnForceAdChanged));
+        public static readonly DependencyProperty forceAdProperty = DependencyProperty.Register("forceAd", typeof(bool), typeof(AdContent), new PropertyMetadata(false, OnForceAdChanged));
         public bool forceAd
         {
             get { return (bool)GetValue(forceAdProperty); }

@@ -94,8 +94,10 @@ namespace FrenchKiss
             // Keeps the screen on while the page is in use.
             PhoneApplicationService.Current.UserIdleDetectionMode = IdleDetectionMode.Disabled;
             // Handlers are attached after the saved names are put back, so restoring them does not
-            // run ResetResult.
+            // run ResetResult. Loaded runs again on each return, so they are taken off first.
+            textBox1.TextChanged -= new TextChangedEventHandler(textBox1_TextChanged);
             textBox1.TextChanged += new TextChangedEventHandler(textBox1_TextChanged);
+            textBox2.TextChanged -= new TextChangedEventHandler(textBox2_TextChanged);
             textBox2.TextChanged += new TextChangedEventHandler(textBox2_TextChanged);
         }
 
@@ -164,9 +166,9 @@ namespace FrenchKiss
             if (res != 0)
             {
                 // Each tick lasts 1200 / (res / step) ms, so the whole count takes about 1200 ms.
-                // For example, res 50 with step 10 gives 240 ms per tick over five ticks. The zero
-                // branch avoids dividing by zero.
-                _countLoop.Duration = TimeSpan.FromMilliseconds(1200 / (res / step));
+                // For example, res 50 with step 10 gives 240 ms per tick over five ticks. A result
+                // below one step takes one 1200 ms tick. The zero branch avoids dividing by zero.
+                _countLoop.Duration = TimeSpan.FromMilliseconds(1200 / Math.Max(1, res / step));
             }
             else
             {

@@ -80,6 +80,11 @@ namespace FrenchKiss
         }
 
         /// <summary>
+        /// One shared generator for calls with no seed, so calls close together differ.
+        /// </summary>
+        static System.Random m_random = new System.Random();
+
+        /// <summary>
         /// Int32.MinValue is the "no seed" marker, so that exact seed can never be used. An
         /// explicit r overrides both seed choices.
         /// </summary>
@@ -89,7 +94,7 @@ namespace FrenchKiss
             {
                 if (seed == Int32.MinValue)
                 {
-                    r = new System.Random();
+                    r = m_random;
                 }
                 else
                 {
@@ -119,11 +124,12 @@ namespace FrenchKiss
         }
 
         /// <summary>
-        /// Null or strings shorter than six characters give black. Alpha is always 255.
+        /// Null or strings with fewer than six characters besides '#' give black. Alpha is always
+        /// 255.
         /// </summary>
         public static Color stringToColor(string s)
         {
-            if (s == null || s.Length < 6)
+            if (s == null || s.Trim(new char[] { '#' }).Length < 6)
             {
                 return Colors.Black;
             }

@@ -52,11 +52,17 @@ namespace System.Windows
         internal object m_defaultValue;
         internal PropertyChangedCallback m_callback;
 
+        private static HashSet<string> m_registered = new HashSet<string>();
+
         /// <summary>
-        /// Each call makes a new property, so a name may be registered more than once.
+        /// A name may be registered once per owner type; a second time throws, as on the phone.
         /// </summary>
         public static DependencyProperty Register(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata)
         {
+            if (!m_registered.Add(ownerType.FullName + "." + name))
+            {
+                throw new ArgumentException(name + " is already registered for " + ownerType.Name);
+            }
             DependencyProperty dp = new DependencyProperty();
             dp.m_defaultValue = typeMetadata.m_defaultValue;
             dp.m_callback = typeMetadata.m_callback;
