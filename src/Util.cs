@@ -88,7 +88,7 @@ namespace FrenchKiss
         /// Int32.MinValue is the "no seed" marker, so that exact seed can never be used. An
         /// explicit r overrides both seed choices.
         /// </summary>
-        public static double random(double min, double max, System.Random r = null, int seed = -2147483648)
+        public static double random(double min, double max, System.Random r = null, int seed = Int32.MinValue)
         {
             if (r == null)
             {
@@ -136,11 +136,11 @@ namespace FrenchKiss
 
             s = s.Trim(new char[] { '#' });
 
-            byte a = byte.Parse(s.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
-            byte r = byte.Parse(s.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
-            byte g = byte.Parse(s.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
+            byte r = byte.Parse(s.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
+            byte g = byte.Parse(s.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
+            byte b = byte.Parse(s.Substring(4, 2), System.Globalization.NumberStyles.HexNumber);
 
-            return Color.FromArgb(255, a, r, g);
+            return Color.FromArgb(255, r, g, b);
 
         }
     }
