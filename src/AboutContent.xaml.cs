@@ -29,7 +29,7 @@ namespace FrenchKiss
         /// </summary>
         public static readonly DependencyProperty showTopBarProperty =
             DependencyProperty.Register(
-            "mode",
+            "showTopBar",
             typeof(Boolean),
             typeof(AboutContent),
             new PropertyMetadata(true, OnShowTopBarChanged));
@@ -83,7 +83,7 @@ namespace FrenchKiss
 
         public static readonly DependencyProperty isApplicationBarPresentProperty =
             DependencyProperty.Register(
-            "showControls",
+            "isApplicationBarPresent",
             typeof(Boolean),
             typeof(AboutContent),
             new PropertyMetadata(false, OnApplicationBarPresentChanged));
@@ -146,11 +146,11 @@ namespace FrenchKiss
                 version.Foreground = debugColor;
             }
 
-            GestureListener glabout = GestureService.GetGestureListener(privacy);
-            glabout.Tap += new EventHandler<GestureEventArgs>(privacyTap);
+            GestureListener glPrivacy = GestureService.GetGestureListener(privacy);
+            glPrivacy.Tap += new EventHandler<GestureEventArgs>(privacyTap);
 
-            GestureListener glaboutDetail = GestureService.GetGestureListener(privacyDetail);
-            glaboutDetail.Tap += new EventHandler<GestureEventArgs>(privacyDetailTap);
+            GestureListener glPrivacyDetail = GestureService.GetGestureListener(privacyDetail);
+            glPrivacyDetail.Tap += new EventHandler<GestureEventArgs>(privacyDetailTap);
 
             GestureListener glWriteFeedbacks = GestureService.GetGestureListener(writeFeedbacks);
             glWriteFeedbacks.Tap += new EventHandler<GestureEventArgs>(writeFeedbacksTap);
