@@ -47,7 +47,7 @@ namespace FrenchKiss
         /// Seconds before the banner hides itself when autoClose is set. Changing it restarts the
         /// countdown, like changing autoClose.
         /// </summary>
-        public static readonly DependencyProperty autoCloseTimeProperty = DependencyProperty.Register("autoCloseTime", typeof(double), typeof(AdContent), new PropertyMetadata((double)30.0f, OnAutoClosePropertyChanged));
+        public static readonly DependencyProperty autoCloseTimeProperty = DependencyProperty.Register("autoCloseTime", typeof(double), typeof(AdContent), new PropertyMetadata(30.0, OnAutoClosePropertyChanged));
         public double autoCloseTime
         {
             get { return (double)GetValue(autoCloseTimeProperty); }
@@ -343,39 +343,39 @@ namespace FrenchKiss
             m_closeAnimation = new Storyboard();
             m_closeAnimation.Completed += new EventHandler(m_closeAnimation_Completed);
             // Create the animation.
-            DoubleAnimation closeButton = new DoubleAnimation();
+            DoubleAnimation heightAnimation = new DoubleAnimation();
             if (Close)
             {
                 if (showControls)
                 {
-                    closeButton.From = 100.0;
+                    heightAnimation.From = 100.0;
                 }
                 else
                 {
-                    closeButton.From = 80.0;
+                    heightAnimation.From = 80.0;
                 }
                 
-                closeButton.To = 0.0;
+                heightAnimation.To = 0.0;
             }
             else
             {
-                closeButton.From = 0.0;
+                heightAnimation.From = 0.0;
                 if (showControls)
                 {
-                    closeButton.To = 100.0;
+                    heightAnimation.To = 100.0;
                 }
                 else
                 {
-                    closeButton.To = 80.0;
+                    heightAnimation.To = 80.0;
                 }
             }
-            closeButton.AutoReverse = false;
-            closeButton.Duration = new Duration(TimeSpan.FromMilliseconds(600));
+            heightAnimation.AutoReverse = false;
+            heightAnimation.Duration = new Duration(TimeSpan.FromMilliseconds(600));
 
             m_closeAnimation.Children.Clear();
-            m_closeAnimation.Children.Add(closeButton);
-            Storyboard.SetTarget(closeButton, LayoutRoot);
-            Storyboard.SetTargetProperty(closeButton, new PropertyPath(Grid.HeightProperty));
+            m_closeAnimation.Children.Add(heightAnimation);
+            Storyboard.SetTarget(heightAnimation, LayoutRoot);
+            Storyboard.SetTargetProperty(heightAnimation, new PropertyPath(Grid.HeightProperty));
             // Start the storyboard.
             m_closeAnimation.Begin();
         }
