@@ -96,7 +96,7 @@ namespace FrenchKiss
             // Lower-case first so the accent table, which has only lower-case keys, can match.
             allNames = allNames.ToLower();
 
-            int i = 0;
+            int letterSum = 0;
             foreach (string letter in replacements.Keys)
             {
                 allNames = allNames.Replace(letter, replacements[letter]);
@@ -106,16 +106,16 @@ namespace FrenchKiss
             {
                 // Keeps only 'a' (97) to 'z' (122). Digits, spaces, capitals and unmapped accents
                 // add nothing.
-                if ((c >= '{') || (c <= '`'))
+                if ((c > 'z') || (c < 'a'))
                     continue;
-                i += c;
+                letterSum += c;
             }
 
             // For "ab" the sum is 97 + 98 = 195. Random(195).Next(0, 100) then always gives the
             // same value on the same runtime.
-            if (i > 0)
+            if (letterSum > 0)
             {
-                Random r = new Random(i);
+                Random r = new Random(letterSum);
                 result = r.Next(0, 100);
             }
 
